@@ -1,0 +1,92 @@
+namespace TELMENIA
+{
+	using System;
+	using System.ComponentModel;
+	using System.Configuration;
+	using System.Data;
+	using System.Data.SqlClient;
+	using System.Web;
+	using System.Web.SessionState;
+
+	using GW.ConfigurationServices; 
+	using CYDAREL.MonitorServices.Logging;
+
+	/// <summary>
+	///		全局应用程序类。
+	/// </summary>
+	public class Global : System.Web.HttpApplication
+	{
+		/// <summary>
+		///		必需的设计器变量。
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		public Global()
+		{
+			InitializeComponent();
+		}	
+
+		protected void Application_Start(Object sender, EventArgs e)
+		{
+            ConfigurationSettings.GetConfig("GWConfig"); 
+
+            //加载配置文件
+            SiteProfile.DefaultDataSource = ConfigurationSettings.AppSettings["DefaultDataSource"];
+            SiteProfile.DbTypeHints["Varchar"]  =  SqlDbType.VarChar;
+            SiteProfile.DbTypeHints["Nvarchar"] =  SqlDbType.NVarChar;
+            SiteProfile.DbTypeHints["Int"]      =  SqlDbType.Int;
+            SiteProfile.DbTypeHints["Date"]     =  SqlDbType.DateTime;
+            SiteProfile.DbTypeHints["Text"]     =  SqlDbType.Text;
+            SiteProfile.DbTypeHints["Bit"]      =  SqlDbType.Bit;
+            SiteProfile.DbTypeHints["Money"]    =  SqlDbType.Money;
+            SiteProfile.DbTypeHints["Datetime"] = SqlDbType.DateTime; 
+ 
+		}
+ 
+		protected void Session_Start(Object sender, EventArgs e)
+		{
+
+		}
+
+		protected void Application_BeginRequest(Object sender, EventArgs e)
+		{
+
+		}
+
+		protected void Application_EndRequest(Object sender, EventArgs e)
+		{
+
+		}
+
+		protected void Application_AuthenticateRequest(Object sender, EventArgs e)
+		{
+
+		}
+
+		protected void Application_Error(Object sender, EventArgs e)
+		{
+
+		}
+
+		protected void Session_End(Object sender, EventArgs e)
+		{
+
+		}
+
+		protected void Application_End(Object sender, EventArgs e)
+		{
+
+		}
+			
+		#region Web 窗体设计器生成的代码
+		/// <summary>
+		///		设计器支持所需的方法 - 不要使用代码编辑器修改
+		///		此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.components = new System.ComponentModel.Container();
+		}
+		#endregion
+	}
+}
