@@ -34,9 +34,7 @@ namespace CYDAREL.MonitorServices {
 		public static string GetProcessInfo() {
 			try {
 				Process proc = Process.GetCurrentProcess();
-				// The closing bracket after the AppDomain name is absent, so the string ends
-				// unbalanced.
-				return string.Format("[Process:{0}, {1}][Thread: {2}][AppDomain:{3}", 
+				return string.Format("[Process:{0}, {1}][Thread: {2}][AppDomain:{3}]", 
 						proc.Id, proc.ProcessName, AppDomain.GetCurrentThreadId(), AppDomain.CurrentDomain.FriendlyName);
 			} catch {
 				return "Process Information Unavailable";

@@ -16,10 +16,10 @@ namespace TELMENIA.Web.CustomerManage
         /// </summary>
         public CustomerNUnitTest()
         {
-            SiteProfile.DefaultDataSource = "server=(local);database=TelmeNia;uid=<db_user>;pwd=<db_password>";
+            SiteProfile.DefaultDataSource = "server=127.0.0.1;database=TelmeNia;uid=telmenia;pwd=telmenia";
             SiteProfile.initDbTypeHints();
             CMPConfigurationHandler.initContainerMappingSet(
-                @"E:\me\bak\oa\TELMENIA\Config\Customer.xml");
+                System.IO.Path.Combine(TestContext.CurrentContext.TestDirectory, "../../002_TELMENIA/src/Config/Customer.xml"));
         }
         [Test]
         public void TextCustomerManage()

@@ -70,7 +70,7 @@ namespace TELMENIA.Web
                     IDD.Text, int.Parse( Salary.Text ), int.Parse( EmployeeNum.Text ), Province.Text, CityNo.Text, City.Text,
                     ZIP.Text, Address.Text, Tel.Text, Fax.Text, Profession.SelectedValue, CustomerSource.SelectedValue, CustomerType.SelectedValue,
                     CustomerState.SelectedValue, DateTime.Now, "示例用户" );
-                Response.Redirect( "CustomerList.aspx" );
+                Response.Redirect( "CustomerList.aspx", false );
             }
             catch ( Exception error )
             {

@@ -1,0 +1,33 @@
+-- TelmeNia 数据库的表: 客户, 和 DbErrorLog 写的错误日志
+CREATE TABLE IF NOT EXISTS Customers (
+	CustomerID BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CustomerName NVARCHAR(100) NOT NULL,
+	WebSite VARCHAR(200),
+	Email VARCHAR(100),
+	CustomerKey NVARCHAR(50),
+	Country NVARCHAR(50),
+	IDD VARCHAR(10),
+	Salary INT NOT NULL,
+	EmployeeNum INT NOT NULL,
+	Province NVARCHAR(50),
+	CityNo VARCHAR(10),
+	City NVARCHAR(50),
+	ZIP VARCHAR(10),
+	Address NVARCHAR(200),
+	Tel VARCHAR(30),
+	Fax VARCHAR(30),
+	Profession NVARCHAR(50),
+	CustomerSource NVARCHAR(50),
+	CustomerType NVARCHAR(50),
+	CustomerState NVARCHAR(50),
+	CreateDate DATETIME NOT NULL,
+	CreateName NVARCHAR(50) NOT NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE IF NOT EXISTS ErrorLog (
+	ErrorId BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ErrorMessage TEXT NOT NULL,
+	ServerName VARCHAR(100) NOT NULL,
+	ErrorTime DATETIME NOT NULL,
+	ExtendedInfo TEXT NOT NULL
+) DEFAULT CHARSET = utf8mb4;
