@@ -76,7 +76,9 @@ namespace TELMENIA.Web.CustomerManage
 			string name;
 			long id = AddNew(out name);
 			CustomerManager.DeleteCustomer(id);
-			Assert.AreEqual(0, CustomerManager.GetAllCustomers().Select("CustomerID = " + id).Length);
+			DataTable customers = CustomerManager.GetAllCustomers();
+			Assert.AreEqual("Customers", customers.TableName);
+			Assert.AreEqual(0, customers.Select("CustomerID = " + id).Length);
 		}
 
 		[Test]
