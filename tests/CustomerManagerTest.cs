@@ -16,6 +16,23 @@ public class TestSetup
 	{
 		new CustomerNUnitTest();
 	}
+
+	/// <summary>
+	/// Runs the action with the data source pointing at no server, then puts it back.
+	/// </summary>
+	public static void WithoutDatabase(Action action)
+	{
+		string dataSource = SiteProfile.DefaultDataSource;
+		SiteProfile.DefaultDataSource = "server=127.0.0.1;port=1;database=TelmeNia;uid=telmenia;pwd=telmenia";
+		try
+		{
+			action();
+		}
+		finally
+		{
+			SiteProfile.DefaultDataSource = dataSource;
+		}
+	}
 }
 
 namespace TELMENIA.Web.CustomerManage
@@ -86,17 +103,8 @@ namespace TELMENIA.Web.CustomerManage
 		{
 			Exception ex = Assert.Throws<Exception>(() => Add(null));
 			Assert.AreEqual("可能是你没有给客户填写必须填写的值，所以出错了", ex.Message);
-			string dataSource = SiteProfile.DefaultDataSource;
-			SiteProfile.DefaultDataSource = "server=127.0.0.1;port=1;database=TelmeNia;uid=telmenia;pwd=telmenia";
-			try
-			{
-				ex = Assert.Throws<Exception>(() => Add("无法连接"));
-				Assert.AreEqual("数据库出错了，请检查数据库服务是否已经打开", ex.Message);
-			}
-			finally
-			{
-				SiteProfile.DefaultDataSource = dataSource;
-			}
+			TestSetup.WithoutDatabase(() => ex = Assert.Throws<Exception>(() => Add("无法连接")));
+			Assert.AreEqual("数据库出错了，请检查数据库服务是否已经打开", ex.Message);
 		}
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using CYDAREL.MonitorServices.Logging;
-using GW.ConfigurationServices;
 using NUnit.Framework;
 
 namespace CYDAREL.MonitorServices
@@ -37,16 +36,7 @@ namespace CYDAREL.MonitorServices
 			StringAssert.StartsWith(MonitorUtilities.ExpandStackTrace(inner), entry.ExtendedInfo);
 			StringAssert.Contains("[AppDomain:" + AppDomain.CurrentDomain.FriendlyName + "]\n[Object: 客户][Action: 添加]", entry.ExtendedInfo);
 
-			string dataSource = SiteProfile.DefaultDataSource;
-			SiteProfile.DefaultDataSource = "server=127.0.0.1;port=1;database=TelmeNia;uid=telmenia;pwd=telmenia";
-			try
-			{
-				Assert.AreEqual(-1, new GWException(GWExceptionMessages.UnHandleException, inner).GWErrorId);
-			}
-			finally
-			{
-				SiteProfile.DefaultDataSource = dataSource;
-			}
+			TestSetup.WithoutDatabase(() => Assert.AreEqual(-1, new GWException(GWExceptionMessages.UnHandleException, inner).GWErrorId));
 		}
 
 		[Test]
