@@ -9,23 +9,10 @@ namespace CYDAREL.MonitorServices
 	[TestFixture]
 	public class MonitorServicesTest
 	{
-		private static Exception Thrown(Action action)
-		{
-			try
-			{
-				action();
-			}
-			catch (Exception ex)
-			{
-				return ex;
-			}
-			return null;
-		}
-
 		[Test]
 		public void GWExceptionWritesItsEntry()
 		{
-			Exception inner = Thrown(() => { throw new InvalidOperationException("内层"); });
+			Exception inner = Assert.Catch(() => { throw new InvalidOperationException("内层"); });
 			GWException ex = new GWException(GWExceptionMessages.ExceptionFromDataBase, inner, "客户", "添加");
 			Assert.Greater(ex.GWErrorId, 0);
 			StringAssert.Contains("errorId=" + ex.GWErrorId, ex.Message);
@@ -49,7 +36,7 @@ namespace CYDAREL.MonitorServices
 		[Test]
 		public void ExpandStackTracePutsTheInnermostFirst()
 		{
-			Exception outer = Thrown(() =>
+			Exception outer = Assert.Catch(() =>
 			{
 				try
 				{

@@ -59,13 +59,16 @@ namespace TELMENIA.Web
 		}
 
 		/// <summary>
-		/// The list's row that holds the text, and the name of that row's button with the given caption.
+		/// The list's row that holds the text.
 		/// </summary>
 		private static string Row(string list, string text)
 		{
 			return list.Split(new string[] { "<tr>" }, StringSplitOptions.None).Single(row => row.Contains(text));
 		}
 
+		/// <summary>
+		/// The form field of the row's button with the given caption, as a click on it posts.
+		/// </summary>
 		private static NameValueCollection Button(string row, string caption)
 		{
 			NameValueCollection form = new NameValueCollection();
