@@ -76,12 +76,16 @@ namespace TELMENIA.Web
 			return form;
 		}
 
+		private const string NotANumber = "<span id=\"lblMsg\" style=\"color:Red;\">请给注册资金和员工人数填写整数</span>";
+
 		[Test]
 		public void CustomerPages()
 		{
 			string name = "网站客户" + Guid.NewGuid().ToString("N");
 			StringAssert.Contains("<a href=\"AddCustomer.aspx\">添加客户</a>", Get("CustomerList.aspx"));
 
+			StringAssert.Contains(NotANumber, Post("AddCustomer.aspx", Get("AddCustomer.aspx"), CustomerForm(name, "")));
+			StringAssert.DoesNotContain(name, Get("CustomerList.aspx"));
 			string list = Post("AddCustomer.aspx", Get("AddCustomer.aspx"), CustomerForm(name, "300"));
 			string row = Row(list, name);
 
@@ -94,6 +98,7 @@ namespace TELMENIA.Web
 			string edit = Get(editPage);
 			StringAssert.Contains("value=\"" + name + "\"", edit);
 			StringAssert.Contains("<option selected=\"selected\" value=\"软件开发\">", edit);
+			StringAssert.Contains(NotANumber, Post(editPage, edit, CustomerForm(name + "改", "四百")));
 			list = Post(editPage, edit, CustomerForm(name + "改", "400"));
 			row = Row(list, name + "改");
 
@@ -102,9 +107,9 @@ namespace TELMENIA.Web
 		}
 
 		[Test]
-		public void AddWithEmptySalaryLogsAnError()
+		public void AddFailureLogsAnError()
 		{
-			WebException ex = Assert.Throws<WebException>(() => Post("AddCustomer.aspx", Get("AddCustomer.aspx"), CustomerForm("无注册资金", "")));
+			WebException ex = Assert.Throws<WebException>(() => Post("AddCustomer.aspx", Get("AddCustomer.aspx"), CustomerForm(new string('长', 101), "300")));
 			string error;
 			using (System.IO.StreamReader reader = new System.IO.StreamReader(ex.Response.GetResponseStream()))
 				error = reader.ReadToEnd();
@@ -112,7 +117,7 @@ namespace TELMENIA.Web
 			string view = Get("ErrorLog/ViewError.aspx?errorId=" + errorId);
 			StringAssert.Contains("<span id=\"lblErrorId\">" + errorId + "</span>", view);
 			StringAssert.Contains("<span id=\"lblErrorMessage\">系统出现了未处理的错误</span>", view);
-			StringAssert.Contains("FormatException", view);
+			StringAssert.Contains("TELMENIA.Web.CustomerManage.CustomerManager.AddCustomer", view);
 		}
 	}
 }

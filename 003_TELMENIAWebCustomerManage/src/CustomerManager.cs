@@ -59,11 +59,11 @@ namespace TELMENIA.Web.CustomerManage
 				// any other value is shown as maintenance.
 				GWException cEx = new GWException(GWExceptionMessages.ExceptionFromDataBase,ex,cust,"添加");
 				if(cEx.GWErrorId>0)
-					throw new Exception("可能是你没有给客户填写必须填写的值，所以出错了");
+					throw new Exception("可能是你没有给客户填写必须填写的值，所以出错了",ex);
 				else if(cEx.GWErrorId==-1)
-					throw new Exception("数据库出错了，请检查数据库服务是否已经打开");
+					throw new Exception("数据库出错了，请检查数据库服务是否已经打开",ex);
 				else
-					throw new Exception("系统正在维护，请稍后访问");
+					throw new Exception("系统正在维护，请稍后访问",ex);
 			}
 		}
 

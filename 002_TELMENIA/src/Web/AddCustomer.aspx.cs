@@ -64,10 +64,16 @@ namespace TELMENIA.Web
         private void Button1_Click(object sender, System.EventArgs e)
         {
             //保存记录
+            int salary, employeeNum;
+            if ( !int.TryParse( Salary.Text, out salary ) || !int.TryParse( EmployeeNum.Text, out employeeNum ) )
+            {
+                lblMsg.Text = "请给注册资金和员工人数填写整数";
+                return;
+            }
             try
             {
                 CustomerManager.AddCustomer( CustomerName.Text, WebSite.Text, Email.Text, CustomerKey.Text, Country.Text,
-                    IDD.Text, int.Parse( Salary.Text ), int.Parse( EmployeeNum.Text ), Province.Text, CityNo.Text, City.Text,
+                    IDD.Text, salary, employeeNum, Province.Text, CityNo.Text, City.Text,
                     ZIP.Text, Address.Text, Tel.Text, Fax.Text, Profession.SelectedValue, CustomerSource.SelectedValue, CustomerType.SelectedValue,
                     CustomerState.SelectedValue, DateTime.Now, "示例用户" );
                 Response.Redirect( "CustomerList.aspx", false );

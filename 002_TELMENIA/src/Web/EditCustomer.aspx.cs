@@ -92,9 +92,15 @@ namespace TELMENIA.Web
         private void Button1_Click(object sender, System.EventArgs e)
         {
             long CustomerID = Convert.ToInt64( Request.QueryString[ "CustomerID" ] );
+            int salary, employeeNum;
+            if ( !int.TryParse( Salary.Text, out salary ) || !int.TryParse( EmployeeNum.Text, out employeeNum ) )
+            {
+                lblMsg.Text = "请给注册资金和员工人数填写整数";
+                return;
+            }
             //  更新客户信息表
             CustomerManager.UpdateCustomer( CustomerName.Text, WebSite.Text, Email.Text, CustomerKey.Text, Country.Text,
-                IDD.Text, int.Parse( Salary.Text ), int.Parse( EmployeeNum.Text ), Province.Text, CityNo.Text, City.Text,
+                IDD.Text, salary, employeeNum, Province.Text, CityNo.Text, City.Text,
                 ZIP.Text, Address.Text, Tel.Text, Fax.Text, Profession.SelectedValue, CustomerSource.SelectedValue, CustomerType.SelectedValue,
                 CustomerState.SelectedValue, CustomerID );
             Response.Redirect( "CustomerList.aspx" );
