@@ -11,14 +11,14 @@ if [ "$1" = stop ]; then
 	exit 0
 fi
 set -e
-dotnet build -v q -nologo 002_TELMENIA/TELMENIA.csproj
+dotnet build -v q -nologo TELMENIA/TELMENIA.csproj
 service mariadb status >/dev/null || service mariadb start
 mysql -e "CREATE DATABASE IF NOT EXISTS TelmeNia DEFAULT CHARSET utf8mb4; CREATE USER IF NOT EXISTS 'telmenia'@'localhost' IDENTIFIED BY 'telmenia'; GRANT ALL ON TelmeNia.* TO 'telmenia'@'localhost'"
-mysql TelmeNia < 002_TELMENIA/src/Config/TelmeNia.sql
+mysql TelmeNia < TELMENIA/src/Config/TelmeNia.sql
 mkdir -p "$run"
-fastcgi-mono-server4 /applications=/:$top/002_TELMENIA/src/ /socket=tcp:127.0.0.1:$((port + 1)) > "$run/fastcgi.log" 2>&1 &
+fastcgi-mono-server4 /applications=/:$top/TELMENIA/src/ /socket=tcp:127.0.0.1:$((port + 1)) > "$run/fastcgi.log" 2>&1 &
 echo $! > "$run/fastcgi.pid"
-sed "s|@PORT@|$port|; s|@FASTCGI@|$((port + 1))|; s|@ROOT@|$top/002_TELMENIA/src|; s|@RUN@|$run|" 002_TELMENIA/nginx.conf > "$run/nginx.conf"
+sed "s|@PORT@|$port|; s|@FASTCGI@|$((port + 1))|; s|@ROOT@|$top/TELMENIA/src|; s|@RUN@|$run|" TELMENIA/nginx.conf > "$run/nginx.conf"
 nginx -p "$run" -c "$run/nginx.conf"
 url=http://127.0.0.1:$port/Web/CustomerList.aspx
 # 第一次请求时编译页面

@@ -19,7 +19,7 @@ namespace TELMENIA.Web.CustomerManage
             SiteProfile.DefaultDataSource = "server=127.0.0.1;database=TelmeNia;uid=telmenia;pwd=telmenia";
             SiteProfile.initDbTypeHints();
             CMPConfigurationHandler.initContainerMappingSet(
-                System.IO.Path.Combine(TestContext.CurrentContext.TestDirectory, "../../002_TELMENIA/src/Config/Customer.xml"));
+                System.IO.Path.Combine(TestContext.CurrentContext.TestDirectory, "../../TELMENIA/src/Config/Customer.xml"));
         }
         [Test]
         public void TextCustomerManage()
