@@ -25,7 +25,7 @@ namespace CYDAREL.MonitorServices {
 		}
 
 		/// <summary>
-		/// Trace a message with Reading = Info level
+		/// Trace a message at Info level
 		/// </summary>
 		/// <param name="message">
 		/// A message string with optional format arguments.  null values are accepted, 

@@ -48,9 +48,9 @@ namespace TELMENIA.Web.CustomerManage.Data
 	    /// Renames the first result table to "Customers" so callers can find it by that name;
 	    /// assumes the select filled at least one table.
 	    /// </summary>
-	    public static void FinalizeData(DataSet scratchData)
+	    public static void FinalizeData(DataSet data)
 		{
-			scratchData.Tables[0].TableName = "Customers";
+			data.Tables[0].TableName = "Customers";
 		}
 
 		/// <summary>

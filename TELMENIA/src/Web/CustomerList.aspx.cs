@@ -86,27 +86,27 @@ namespace TELMENIA.Web
         {
             pnlViewCustomer.Visible = true;
             long CustomerID = Convert.ToInt64( dgrdCustomerList.DataKeys[ dgrdCustomerList.SelectedIndex ] );
-            CustomerEntity drrDetail = CustomerManager.GetCustomerDetail( CustomerID ); 
-           this.CustomerID.Text = drrDetail.CustomerID.ToString();
-            this.CustomerName.Text = Server.HtmlEncode( drrDetail.CustomerName );
-            this.WebSite.Text = Server.HtmlEncode( drrDetail.WebSite );
-            this.Email.Text = Server.HtmlEncode( drrDetail.Email );
-           this.CustomerKey.Text = Server.HtmlEncode( drrDetail.CustomerKey );
-            this.Country.Text = Server.HtmlEncode( drrDetail.Country );
-            this.IDD.Text = Server.HtmlEncode( drrDetail.IDD );
-            this.Salary.Text = drrDetail.Salary.ToString();
-            this.EmployeeNum.Text = drrDetail.EmployeeNum.ToString();
-            this.Province.Text = Server.HtmlEncode( drrDetail.Province );
-            this.CityNo.Text = Server.HtmlEncode( drrDetail.CityNo );
-            this.City.Text = Server.HtmlEncode( drrDetail.City );
-            this.ZIP.Text = Server.HtmlEncode( drrDetail.ZIP );
-            this.Address.Text = Server.HtmlEncode( drrDetail.Address );
-            this.Tel.Text = Server.HtmlEncode( drrDetail.Tel );
-            this.Fax.Text = Server.HtmlEncode( drrDetail.Fax );
-            this.Profession.Text = Server.HtmlEncode( drrDetail.Profession );
-            this.CustomerSource.Text = Server.HtmlEncode( drrDetail.CustomerSource );
-            this.CustomerType.Text = Server.HtmlEncode( drrDetail.CustomerType );
-            this.CustomerState.Text = Server.HtmlEncode( drrDetail.CustomerState );
+            CustomerEntity detail = CustomerManager.GetCustomerDetail( CustomerID ); 
+           this.CustomerID.Text = detail.CustomerID.ToString();
+            this.CustomerName.Text = Server.HtmlEncode( detail.CustomerName );
+            this.WebSite.Text = Server.HtmlEncode( detail.WebSite );
+            this.Email.Text = Server.HtmlEncode( detail.Email );
+           this.CustomerKey.Text = Server.HtmlEncode( detail.CustomerKey );
+            this.Country.Text = Server.HtmlEncode( detail.Country );
+            this.IDD.Text = Server.HtmlEncode( detail.IDD );
+            this.Salary.Text = detail.Salary.ToString();
+            this.EmployeeNum.Text = detail.EmployeeNum.ToString();
+            this.Province.Text = Server.HtmlEncode( detail.Province );
+            this.CityNo.Text = Server.HtmlEncode( detail.CityNo );
+            this.City.Text = Server.HtmlEncode( detail.City );
+            this.ZIP.Text = Server.HtmlEncode( detail.ZIP );
+            this.Address.Text = Server.HtmlEncode( detail.Address );
+            this.Tel.Text = Server.HtmlEncode( detail.Tel );
+            this.Fax.Text = Server.HtmlEncode( detail.Fax );
+            this.Profession.Text = Server.HtmlEncode( detail.Profession );
+            this.CustomerSource.Text = Server.HtmlEncode( detail.CustomerSource );
+            this.CustomerType.Text = Server.HtmlEncode( detail.CustomerType );
+            this.CustomerState.Text = Server.HtmlEncode( detail.CustomerState );
         }
 
         //删除

@@ -42,28 +42,28 @@ namespace TELMENIA.Web
             if ( !IsPostBack )
             {
                 long CustomerID = Convert.ToInt64( Request.QueryString[ "CustomerID" ]  );
-                CustomerEntity drrDetail = CustomerManager.GetCustomerDetail( CustomerID );
-                this.CustomerID.Text = drrDetail.CustomerID.ToString();
-                this.CustomerName.Text = drrDetail.CustomerName;
-                this.WebSite.Text = drrDetail.WebSite;
-                this.Email.Text = drrDetail.Email;
-                this.CustomerKey.Text = drrDetail.CustomerKey;
-                this.Country.Text = drrDetail.Country;
-                this.IDD.Text = drrDetail.IDD;
-                this.Salary.Text = drrDetail.Salary.ToString();
-                this.EmployeeNum.Text = drrDetail.EmployeeNum.ToString();
-                this.Province.Text = drrDetail.Province;
-                this.CityNo.Text = drrDetail.CityNo;
-                this.City.Text = drrDetail.City;
-                this.ZIP.Text = drrDetail.ZIP;
-                this.Address.Text = drrDetail.Address;
-                this.Tel.Text = drrDetail.Tel;
-                this.Fax.Text = drrDetail.Fax;
+                CustomerEntity detail = CustomerManager.GetCustomerDetail( CustomerID );
+                this.CustomerID.Text = detail.CustomerID.ToString();
+                this.CustomerName.Text = detail.CustomerName;
+                this.WebSite.Text = detail.WebSite;
+                this.Email.Text = detail.Email;
+                this.CustomerKey.Text = detail.CustomerKey;
+                this.Country.Text = detail.Country;
+                this.IDD.Text = detail.IDD;
+                this.Salary.Text = detail.Salary.ToString();
+                this.EmployeeNum.Text = detail.EmployeeNum.ToString();
+                this.Province.Text = detail.Province;
+                this.CityNo.Text = detail.CityNo;
+                this.City.Text = detail.City;
+                this.ZIP.Text = detail.ZIP;
+                this.Address.Text = detail.Address;
+                this.Tel.Text = detail.Tel;
+                this.Fax.Text = detail.Fax;
                 //绑定客户类型
-                this.Profession.SelectedIndex = this.Profession.Items.IndexOf( this.Profession.Items.FindByValue( drrDetail.Profession ) );
-                this.CustomerSource.SelectedIndex = this.CustomerSource.Items.IndexOf( this.CustomerSource.Items.FindByValue( drrDetail.CustomerSource ) );
-                this.CustomerType.SelectedIndex = this.CustomerType.Items.IndexOf( this.CustomerType.Items.FindByValue( drrDetail.CustomerType ) );
-                this.CustomerState.SelectedIndex = this.CustomerState.Items.IndexOf( this.CustomerState.Items.FindByValue( drrDetail.CustomerState ) );
+                this.Profession.SelectedIndex = this.Profession.Items.IndexOf( this.Profession.Items.FindByValue( detail.Profession ) );
+                this.CustomerSource.SelectedIndex = this.CustomerSource.Items.IndexOf( this.CustomerSource.Items.FindByValue( detail.CustomerSource ) );
+                this.CustomerType.SelectedIndex = this.CustomerType.Items.IndexOf( this.CustomerType.Items.FindByValue( detail.CustomerType ) );
+                this.CustomerState.SelectedIndex = this.CustomerState.Items.IndexOf( this.CustomerState.Items.FindByValue( detail.CustomerState ) );
             }//end if
 		}
 
